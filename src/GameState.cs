@@ -1,0 +1,10 @@
+public enum GameState {
+
+    INIT,
+
+    WAITING,
+
+    PLAY,
+
+    GAMEOVER
+}

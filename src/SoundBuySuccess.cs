@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class SoundBuySuccess : MonoBehaviour {
+	
+	public AudioClip sound_buySuccess;
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	public void SoundSuccess()
+	{
+		audio.clip=sound_buySuccess;
+		if(PlayerPrefEncryption.GetString("0000000x5").Equals("OFF"))
+			audio.volume=0;
+		else
+			audio.volume=1;
+		audio.Play();
+	}
+}
