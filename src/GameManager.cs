@@ -140,10 +140,12 @@ public class GameManager : MonoBehaviour {
 				// give 42.
 				gameOverUI._BestScore.text = ((int)(overTime - startTime)).ToString();
 				gameOverUI._Coin.text = player.coin.ToString();
-				// Adds this run's coins, less repairSaveCoin, to the saved coin total.
+				// Adds the coins not yet added (since the start, or since a repair) to the saved coin
+				// total, once per game over: repairSaveCoin then holds them all.
 				PlayerPrefEncryption.SetInt("0000000x1", 
 				                            PlayerPrefEncryption.GetInt("0000000x1", 0) + (player.coin - repairSaveCoin)
 				                            );
+				repairSaveCoin = player.coin;
 
 				break;
 		}
