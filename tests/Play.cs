@@ -63,15 +63,17 @@ public abstract class Play : IDisposable
 	{
 		Do("click Title OnClickButtonPlay");
 		for (int i = 0; i < car; i++) Do("click Car OnClickBtnNext");
+		if (car > 0) { Coins = 100000; Do("click Car OnClickBtnBuy"); }
 		Do("click Car ClickBtnPlay", "click GameMode OnClickMode" + mode);
 		Assert.Equal("game", Application.loadedLevelName);
 	}
 
-	/// <summary>Classic or mission run through its countdown, without traffic unless asked.</summary>
-	protected static void Drive(string mode = "Classic", int car = 0, bool traffic = false)
+	/// <summary>Classic or mission run through its countdown, with no traffic or coins coming.</summary>
+	protected static void Drive(string mode = "Classic", int car = 0)
 	{
 		StartGame(mode, car);
-		Script<GenCarEnemy>("EnemyGenerator").enabled = traffic;
+		Script<GenCarEnemy>("EnemyGenerator").enabled = false;
+		Script<GenCoin>("CoinGenerator").enabled = false;
 		if (mode == "Mission") Do("wait 0.1", "click MissionDialog OnPlayBtn");
 		Do("wait 3.2");
 		Assert.Equal(GameState.PLAY, Manager.gameState);
