@@ -119,6 +119,8 @@ public static class Levels
 
 		GameObject ui = UIRoot();
 		GameObject title = Obj("Title", ui);
+		foreach (string caption in new[] { "Play", "Options", "Store", "Ranking", "Cups", "Rate", "More games" })
+			Label(caption.Replace(" ", ""), title, caption);
 		GameObject option = Obj("Option", ui, active: false);
 		GameObject store = Obj("StorePreFab", ui, active: false);
 		GameObject center = Obj("AnchorCenter", store);
