@@ -14,7 +14,6 @@ namespace UnityEngine
 	{
 		public float x, y, z;
 		public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
-		public Vector3(float x, float y) : this(x, y, 0) { }
 
 		public static Vector3 zero { get { return new Vector3(0, 0, 0); } }
 		public static Vector3 one { get { return new Vector3(1, 1, 1); } }
@@ -38,8 +37,6 @@ namespace UnityEngine
 		public static Vector3 Scale(Vector3 a, Vector3 b) { return new Vector3(a.x * b.x, a.y * b.y, a.z * b.z); }
 		public static float Distance(Vector3 a, Vector3 b) { return (a - b).magnitude; }
 		public static Vector3 Lerp(Vector3 a, Vector3 b, float t) { return a + (b - a) * Mathf.Clamp(t, 0, 1); }
-
-		public override string ToString() { return "(" + x.ToString("0.00") + ", " + y.ToString("0.00") + ", " + z.ToString("0.00") + ")"; }
 	}
 
 	public struct Quaternion
@@ -86,7 +83,6 @@ namespace UnityEngine
 		public Rect(float x, float y, float width, float height) { this.x = x; this.y = y; this.width = width; this.height = height; }
 		public static bool operator ==(Rect a, Rect b) { return a.x == b.x && a.y == b.y && a.width == b.width && a.height == b.height; }
 		public static bool operator !=(Rect a, Rect b) { return !(a == b); }
-		public override string ToString() { return "(x:" + x.ToString("0.000") + ", y:" + y.ToString("0.000") + ", width:" + width.ToString("0.000") + ", height:" + height.ToString("0.000") + ")"; }
 	}
 
 	public struct Color

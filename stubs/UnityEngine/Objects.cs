@@ -4,7 +4,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Reflection;
 
 namespace UnityEngine
 {
@@ -30,19 +29,18 @@ namespace UnityEngine
 		public static void Destroy(Object obj) { Destroy(obj, 0); }
 		public static void Destroy(Object obj, float t)
 		{
-			GameObject go = obj as GameObject ?? (obj as Component)?.gameObject;
-			if (go != null) Runtime.destroyQueue.Add((go, Time.time + t));
+			if (obj is GameObject go) Runtime.destroyQueue.Add((go, Time.time + t));
 		}
 
 		public static void DontDestroyOnLoad(Object target)
 		{
-			GameObject go = target as GameObject ?? (target as Component)?.gameObject;
-			go.transform.root.gameObject.kept = true;
+			((GameObject)target).transform.root.gameObject.kept = true;
 		}
 
+		/// <summary>A copy of a GameObject's whole hierarchy, live in the scene.</summary>
 		public static Object Instantiate(Object original)
 		{
-			return Runtime.Clone(original as GameObject ?? ((Component)original).gameObject);
+			return Runtime.Clone((GameObject)original);
 		}
 
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
@@ -70,7 +68,6 @@ namespace UnityEngine
 			Runtime.objects.Add(this);
 		}
 
-		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy
 		{
