@@ -4,6 +4,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Reflection;
 
 namespace UnityEngine
 {
@@ -139,9 +140,23 @@ namespace UnityEngine
 	{
 		internal bool awoken, started;
 
-		public void StartCoroutine(IEnumerator routine)
+		public void StartCoroutine(IEnumerator routine) { Begin(routine, null); }
+
+		/// <summary>Starts the named method as a coroutine that StopCoroutine(name) can stop.</summary>
+		public void StartCoroutine(string methodName)
 		{
-			Runtime.Routine r = new Runtime.Routine { owner = this, body = routine };
+			MethodInfo m = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+			Begin((IEnumerator)m.Invoke(this, null), methodName);
+		}
+
+		public void StopCoroutine(string methodName)
+		{
+			Runtime.routines.RemoveAll(r => r.owner == this && r.name == methodName);
+		}
+
+		void Begin(IEnumerator routine, string name)
+		{
+			Runtime.Routine r = new Runtime.Routine { owner = this, body = routine, name = name };
 			if (Runtime.Step(r)) Runtime.routines.Add(r);
 		}
 	}
