@@ -11,14 +11,13 @@ public class SoundManager : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The first instance becomes Instance and is kept across level loads. A later copy is also
-	/// kept but does not replace Instance.
+	/// The first instance becomes Instance and is kept across level loads. A later copy stays
+	/// for its own level only, where the level's scripts use it, and does not replace Instance.
 	/// </summary>
 	private void Awake ()
 	{
 		//if the instance is not null, and it is not this...
 		if (instance != null && instance != this) {
-			DontDestroyOnLoad (this.gameObject);
 			return;
 		}
 		

@@ -23,7 +23,10 @@ public class TitleManager : MonoBehaviour
 	// Use this for initialization
 	void Start ()
 	{
-		PlayerPrefEncryption.SetInt (Constants.NUMBER_COINS, 20000);
+		// A first start, with no balance saved yet, begins with 20000 coins.
+		if (PlayerPrefEncryption.GetString (Constants.NUMBER_COINS).Equals ("")) {
+			PlayerPrefEncryption.SetInt (Constants.NUMBER_COINS, 20000);
+		}
 	}
 	
 	// Update is called once per frame

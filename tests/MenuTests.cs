@@ -154,6 +154,7 @@ public class MenuTests : Play
 		Assert.Equal(2, PlayerPrefEncryption.GetInt(Define.GAS_ITEM));
 
 		Levels.Start();
+		Assert.Equal(18000, Coins);
 		Do("click Title OnClickButtonStore", "wait 0.1");
 		Assert.Equal("2", Text("NumberGas"));
 		Assert.Equal("1", Text("NumberRepair"));
@@ -273,5 +274,8 @@ public class MenuTests : Play
 		Do("wait 0.2");
 		Assert.True(first == SoundManager.Instance);
 		Assert.Equal(2, Runtime.Live().FindAll(g => g.name == "SoundManager").Count);
+		// The menu's own copy goes with the menu.
+		Do("click Title OnClickButtonPlay", "click Car ClickBtnPlay", "click GameMode OnClickModeClassic", "wait 0.1");
+		Assert.Single(Runtime.Live(), g => g.name == "SoundManager");
 	}
 }
