@@ -94,7 +94,7 @@ public class DataCupManager
 		CupData superdriver2 = new CupData();
 		superdriver2.idDataCup = 8;
 		superdriver2.name = "Super Driver 2";
-		superdriver2.decription = "Drive 10km without accident in 1 game";
+		superdriver2.decription = "Drive 12km without accident in 1 game";
 		superdriver2.value = 100;
 		
 		cupList.Add(superdriver2);
@@ -150,7 +150,7 @@ public class DataCupManager
 		CupData coin2 = new CupData();
 		coin2.idDataCup = 15;
 		coin2.name = "Coin Collector 2";
-		coin2.decription = "Collect 20 coins in game";
+		coin2.decription = "Collect 50 coins in game";
 		coin2.value = 250;
 		
 		cupList.Add(coin2);

@@ -219,7 +219,7 @@ public class Define
 		""6"":{
 			""name"":""King of Speed 2"",
 			""decription"":""Drive 40 seconds at max speed"",
-			""value"":10,
+			""value"":40,
 			""reward"":100,
 			""achieved"":0
 		},
@@ -289,7 +289,7 @@ public class Define
         ""16"":{
 			""name"":""King of Speed 4"",
 			""decription"":""Drive 60 seconds at max speed"",
-			""value"":7,
+			""value"":60,
 			""reward"":200,
 			""achieved"":0
 		},

@@ -41,12 +41,13 @@ public class TestHighScore : MonoBehaviour {
 	void SaveHighScore(int score){
 		JSONObject dataHighScore = new JSONObject(PlayerPrefEncryption.GetString(HIGH_SCORE,DEFAULT_DATA));
 		float temp_score = dataHighScore[index][1].n;
-		for (int i = index+1; i < dataHighScore.list.Count-1; i++) {
+		for (int i = index+1; i < dataHighScore.list.Count; i++) {
 			float next_score = dataHighScore[i][1].n;
 			dataHighScore[i][1].n = temp_score;
 			temp_score = next_score;
 		}
 		dataHighScore[index][1].n = score;
+		PlayerPrefEncryption.SetString(HIGH_SCORE, dataHighScore.ToString());
 		
 		Debug.Log("index "+index+" score "+dataHighScore);
 	}
