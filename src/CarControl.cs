@@ -67,7 +67,7 @@ public class CarControl:MonoBehaviour
 	private UILabel kilometLable;
 
 	[HideInInspector]
-	public int km=1;
+	public int km=0;
 	private float kmCheckPoint;
 	private bool isShowEventKm=false;
 	
@@ -265,7 +265,9 @@ public class CarControl:MonoBehaviour
 		if(other.transform.CompareTag("Magnetic"))
 		{
 			isMagnetic=true;
-			StartCoroutine(WaitMagneticEffect());
+			// A new magnet restarts the ten seconds.
+			StopCoroutine("WaitMagneticEffect");
+			StartCoroutine("WaitMagneticEffect");
 			Destroy(other.gameObject);
 		}
 	}
@@ -304,7 +306,7 @@ public class CarControl:MonoBehaviour
 					GetComponent<Rigidbody>().useGravity=true;
 					sound_speedup.GetComponent<SoundCarSpeedUp>().SoundOffSpeedUp();
 					sound_speednomal.GetComponent<SoundCarSpeedNomal>().SoundOffSpeedNomal();
-					GetComponent<Rigidbody>().AddForceAtPosition(contact.point,(other.relativeVelocity+Vector3.one)*3000*speed);
+					GetComponent<Rigidbody>().AddForceAtPosition((other.relativeVelocity+Vector3.one)*3000*speed,contact.point);
 					
 					StartCoroutine(WaitToGameOver());
 				}
@@ -539,7 +541,7 @@ public class CarControl:MonoBehaviour
 		{
 			kmCheckPoint=currentDistance;
 			isShowEventKm=true;
-			kilometLable.text=km+++"KM";
+			kilometLable.text=++km+"KM";
 			
 			if(km>12&&UnityEngine.Random.Range(0,100)<=20)
 			{

@@ -52,7 +52,7 @@ public class CarEnemyControl:MonoBehaviour
 		if(canTurn)
 		{
 			SetTurn();
-			if(isTurnDone==false)
+			if(isTurn&&isTurnDone==false)
 			{
 				Turn();
 			}

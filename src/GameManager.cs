@@ -83,6 +83,8 @@ public class GameManager : MonoBehaviour {
 		}
 		
 		yield return new WaitForSeconds(3);
+		// Only the first of these coroutines, started on the first WAITING frame, ends the countdown.
+		if(gameState != GameState.WAITING) yield break;
 		
 		gameState = GameState.PLAY;
 		startTime = Time.time;

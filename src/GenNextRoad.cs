@@ -92,6 +92,7 @@ public class GenNextRoad : MonoBehaviour {
 
 		// Cleared so the next call falls back to the prefab size.
 		distanceOf2Road = 0;
+		oldDistanceOf2Road = roadPF[roadIndex].GetComponent<RoadBase>().size;
 	}
 
 	private void SpawnRoad(){

@@ -29,6 +29,7 @@ public class MissionManager : MonoBehaviour {
 		// never read.
 		if(!gameMode.Equals("classic")){
 			CheckMissionId();
+			if(missionId == 0) return;
 			// The key "decription" is spelled as it is in the mission data. Changing either side
 			// breaks the lookup.
 			missionLable.text = missionData[missionId.ToString()]["decription"].str;

@@ -112,7 +112,7 @@ public class GameTests : Play
 		Drive();
 		Teleport(700);
 		Assert.Equal("1KM", Text("HUD/Kilomet"));
-		Assert.Equal(2, Car.km);
+		Assert.Equal(1, Car.km);
 		Do("wait 0.5");
 		Assert.Equal(95, GameObject.Find("HUD/Kilomet").transform.localPosition.x);
 		Do("wait 2");
@@ -139,7 +139,7 @@ public class GameTests : Play
 	{
 		Drive();
 		GameObject fog = (GameObject)Field(Car, "fogEffect");
-		// The sign "12KM" makes km 13: from then on each sign may bring the fog.
+		// From the sign "13KM" on, each sign may bring the fog.
 		for (int i = 1; i < 80 && !fog.activeSelf; i++)
 		{
 			Teleport(i * 667 + 1);
@@ -171,6 +171,17 @@ public class GameTests : Play
 	}
 
 	[Fact]
+	public void Pieces_laid_one_at_a_time_join_end_to_end_from_the_first_switch()
+	{
+		StartGame("Classic");
+		foreach (GameObject piece in (GameObject[])Field(Script<GenNextRoad>("RoadTrigger"), "roadPF")) piece.GetComponent<RoadBase>().number = 1;
+		Do("wait 13");
+		float[] roads = Runtime.Live().Where(g => g.GetComponent<RoadBase>() != null).Select(g => g.transform.position.z).OrderBy(z => z).ToArray();
+		Assert.True(roads.Length >= 2 && roads[0] < Z);
+		for (int i = 1; i < roads.Length; i++) Assert.InRange(roads[i] - roads[i - 1], 50, 70);
+	}
+
+	[Fact]
 	public void Traffic_comes_by_level_at_distinct_points_and_goes_behind()
 	{
 		StartGame("Classic");
@@ -191,15 +202,18 @@ public class GameTests : Play
 	public void Traffic_slows_behind_a_car_and_turns_to_its_lane()
 	{
 		Drive();
-		GameObject front = Enemy(-1, Z + 44), back = Enemy(-1, Z + 40), turning = Enemy(-3, Z + 22);
-		turning.GetComponent<CarEnemyControl>().canTurn = true;
+		GameObject front = Enemy(-1, Z + 44), back = Enemy(-1, Z + 40), turning = Enemy(-3, Z + 22), far = Enemy(-3, Z + 60);
+		turning.GetComponent<CarEnemyControl>().canTurn = far.GetComponent<CarEnemyControl>().canTurn = true;
 		Do("wait 0.1");
 		SetField(turning.GetComponent<CarEnemyControl>(), "targetPosX", 3f);
+		SetField(far.GetComponent<CarEnemyControl>(), "targetPosX", 3f);
 		front.GetComponent<CarEnemyControl>().speed = 30;
 		Do("wait 0.2");
 		Assert.Equal(back.GetComponent<CarEnemyControl>().speedMin, back.GetComponent<CarEnemyControl>().speed);
 		Do("wait 1");
 		Assert.Equal(3, turning.transform.position.x);
+		// Only a car within 25 of the player turns.
+		Assert.Equal(-3, far.transform.position.x);
 	}
 
 	[Fact]
@@ -216,7 +230,7 @@ public class GameTests : Play
 		Assert.True(Playing("SoundCoin"));
 
 		gen.enabled = true;
-		for (int i = 0; i < 300 && GameObject.Find("Coin(Clone)") == null; i++) Do("wait 0.034");
+		for (int i = 0; i < 900 && GameObject.Find("Coin(Clone)") == null; i++) Do("wait 0.034");
 		Assert.InRange(GameObject.Find("Coin(Clone)").transform.position.z, Z + 55, Z + 65);
 	}
 
@@ -230,7 +244,9 @@ public class GameTests : Play
 		Assert.Single(Runtime.Live(), g => g.name == "CoinLine(Clone)" || g.name == "CoinZigzag(Clone)");
 
 		GenCoin gen = Script<GenCoin>("CoinGenerator");
-		UnityEngine.Object.Instantiate((GameObject)Field(gen, "magneticPF"), Car.transform.position + new Vector3(0, 0, 2), Quaternion.identity);
+		gen.enabled = false;
+		GameObject magnet = (GameObject)Field(gen, "magneticPF");
+		UnityEngine.Object.Instantiate(magnet, Car.transform.position + new Vector3(0, 0, 2), Quaternion.identity);
 		Do("wait 0.1");
 		Assert.True(Car.isMagnetic);
 		GameObject near = (GameObject)UnityEngine.Object.Instantiate(gen.coin, Car.transform.position + new Vector3(3, 0, 5), Quaternion.identity);
@@ -239,7 +255,12 @@ public class GameTests : Play
 		Do("wait 0.5");
 		Assert.True(near == null);
 		Assert.Equal(3, far.transform.position.x);
-		Do("wait 10");
+		// A second magnet 5 s later lasts its own 10 s.
+		Do("wait 5");
+		UnityEngine.Object.Instantiate(magnet, Car.transform.position + new Vector3(0, 0, 2), Quaternion.identity);
+		Do("wait 5");
+		Assert.True(Car.isMagnetic);
+		Do("wait 5.5");
 		Assert.False(Car.isMagnetic);
 	}
 
@@ -296,8 +317,8 @@ public class GameTests : Play
 		Crash();
 		Do("wait 2.1");
 		Assert.Equal("20000 new", Text("GameOverClassic/YourScore"));
-		// The countdown's later coroutines stamp startTime up to 3 s into the run.
-		Assert.InRange(Manager.overTime - Manager.startTime, 4, 5);
+		// Play starts once the countdown ends: 0.2 s, 5 s, the crash and its 2 s.
+		Assert.InRange(Manager.overTime - Manager.startTime, 7, 7.5f);
 		Assert.Equal(((int)(Manager.overTime - Manager.startTime)).ToString(), Text("GameOverClassic/Seconds"));
 		Assert.Equal("7", Text("GameOverClassic/Coins"));
 		Do("wait 2");
@@ -319,6 +340,20 @@ public class GameTests : Play
 		Do("click GameOverClassic ClickBtnMenu", "wait 1.1", "click Title OnClickButtonRanking", "wait 0.1");
 		Assert.Equal("3000", Text("rank_3/Score"));
 		Assert.Equal("1000", Text("rank_4/Score"));
+	}
+
+	[Fact]
+	public void With_every_mission_done_a_mission_run_starts_with_none()
+	{
+		JSONObject data = new JSONObject(Define.DEFAULT_MISSION_DATA);
+		foreach (JSONObject mission in data.list) mission["achieved"].n = 1;
+		PlayerPrefEncryption.SetString(Define.MISSION_DATA, data.ToString());
+		System.IO.TextWriter error = System.Console.Error;
+		System.IO.StringWriter log = new System.IO.StringWriter();
+		System.Console.SetError(log);
+		try { Drive("Mission"); }
+		finally { System.Console.SetError(error); }
+		Assert.DoesNotContain("Exception", log.ToString());
 	}
 
 	[Fact]
@@ -487,7 +522,7 @@ public class GameTests : Play
 	public void A_classic_goal_met_is_saved_as_achieved_and_shown_in_the_banner()
 	{
 		Drive();
-		Do("wait 33.2");
+		Do("wait 30.2");
 		JSONObject saved = new JSONObject(PlayerPrefEncryption.GetString(Define.ACHIEVMENT_DATA));
 		Assert.Equal(1, saved["1"]["achieved"].n);
 		Assert.Equal(0, saved["2"]["achieved"].n);
