@@ -18,16 +18,16 @@ public class BuyItemManager:MonoBehaviour
 	/// </summary>
 	private void BuyBtnClick()
 	{
-		if(PlayerPrefEncryption.GetInt("0000000x1")>=500){
-			PlayerPrefEncryption.SetInt("0000000x1",PlayerPrefEncryption.GetInt("0000000x1",0)-500);
+		if(PlayerPrefEncryption.GetInt(Define.COIN)>=500){
+			PlayerPrefEncryption.SetInt(Define.COIN,PlayerPrefEncryption.GetInt(Define.COIN,0)-500);
 			if(item.Equals("gas")){
-				PlayerPrefEncryption.SetInt("0000000x2",PlayerPrefEncryption.GetInt("0000000x2",0)+1);
-				gasLable.text=PlayerPrefEncryption.GetInt("0000000x2",0).ToString();
+				PlayerPrefEncryption.SetInt(Define.GAS_ITEM,PlayerPrefEncryption.GetInt(Define.GAS_ITEM,0)+1);
+				gasLable.text=PlayerPrefEncryption.GetInt(Define.GAS_ITEM,0).ToString();
 			}
 			else
 			{
-				PlayerPrefEncryption.SetInt("0000000x4",PlayerPrefEncryption.GetInt("0000000x4",0)+1);
-				lampLable.text=PlayerPrefEncryption.GetInt("0000000x4",0).ToString();
+				PlayerPrefEncryption.SetInt(Define.LAMP_ITEM,PlayerPrefEncryption.GetInt(Define.LAMP_ITEM,0)+1);
+				lampLable.text=PlayerPrefEncryption.GetInt(Define.LAMP_ITEM,0).ToString();
 			}
 			Time.timeScale=1;
 			gameObject.SetActive(false);

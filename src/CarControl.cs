@@ -96,9 +96,9 @@ public class CarControl:MonoBehaviour
 	{
 		GetCarInfo();
 		
-		repairLable.text=PlayerPrefEncryption.GetInt("0000000x3",0).ToString();
-		gasLable.text=PlayerPrefEncryption.GetInt("0000000x2",0).ToString();
-		lampLable.text=PlayerPrefEncryption.GetInt("0000000x4",0).ToString();
+		repairLable.text=PlayerPrefEncryption.GetInt(Define.REPAIR_ITEM,0).ToString();
+		gasLable.text=PlayerPrefEncryption.GetInt(Define.GAS_ITEM,0).ToString();
+		lampLable.text=PlayerPrefEncryption.GetInt(Define.LAMP_ITEM,0).ToString();
 		
 		anim=GetComponent<Animator>();
 		
@@ -114,7 +114,7 @@ public class CarControl:MonoBehaviour
 	/// </summary>
 	private void GetCarInfo()
 	{
-		carId=PlayerPrefEncryption.GetInt("000000x12",0);
+		carId=PlayerPrefEncryption.GetInt(Define.IDCAR,0);
 
 		carList[carId].SetActive(true);
 		

@@ -43,7 +43,7 @@ public class CarManager : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Car 0 is marked bought on every start, so the first car never needs buying.
-		PlayerPrefEncryption.SetString ("000000x7", "yes");
+		PlayerPrefEncryption.SetString (Define.CAR1, "yes");
 		// DisplayCar must run before DisplayBtnPlayOrBuy: it creates carListData, which the button
 		// check reads for the price.
 		DisplayCar (0);
@@ -63,11 +63,11 @@ public class CarManager : MonoBehaviour {
 	{
 		// Ownership is reloaded from prefs on every call, so purchases saved elsewhere show up
 		// here.
-		carBuy [0] = PlayerPrefEncryption.GetString ("000000x7");
-		carBuy [1] = PlayerPrefEncryption.GetString ("000000x8");
-		carBuy [2] = PlayerPrefEncryption.GetString ("000000x9");
-		carBuy [3] = PlayerPrefEncryption.GetString ("000000x10");
-		carBuy [4] = PlayerPrefEncryption.GetString ("000000x11");
+		carBuy [0] = PlayerPrefEncryption.GetString (Define.CAR1);
+		carBuy [1] = PlayerPrefEncryption.GetString (Define.CAR2);
+		carBuy [2] = PlayerPrefEncryption.GetString (Define.CAR3);
+		carBuy [3] = PlayerPrefEncryption.GetString (Define.CAR4);
+		carBuy [4] = PlayerPrefEncryption.GetString (Define.CAR5);
 
 		// Empty or "no" both mean not bought; any other stored value counts as bought.
 		if (carBuy [idCar].Equals (string.Empty)||carBuy[idCar].Equals("no")) 
@@ -95,7 +95,7 @@ public class CarManager : MonoBehaviour {
 		_GameMode.SetActive (true);
 		// The chosen index is saved before mode selection opens; clickBtnPlayFrom 0 makes that
 		// screen's back button return to this store.
-		PlayerPrefEncryption.SetString ("000000x12",id_car.ToString());
+		PlayerPrefEncryption.SetString (Define.IDCAR,id_car.ToString());
 		//0 = men bt trong class hay mode , 1= men bt trong phan shop
 		_storeScene.GetComponent<StoreManager> ().clickBtnPlayFrom = 0;
 	}
@@ -108,14 +108,14 @@ public class CarManager : MonoBehaviour {
 		if (id_car < 4) 
 		{
 			id_car++;
-			PlayerPrefEncryption.SetString ("000000x12",id_car.ToString());
+			PlayerPrefEncryption.SetString (Define.IDCAR,id_car.ToString());
 			DisplayCar (id_car);
 			DisplayBtnPlayOrBuy (id_car);
 		} 
 		else if (id_car == 4) 
 		{
 			id_car = 0;
-			PlayerPrefEncryption.SetString ("000000x12",id_car.ToString());
+			PlayerPrefEncryption.SetString (Define.IDCAR,id_car.ToString());
 			DisplayCar (id_car);
 			DisplayBtnPlayOrBuy (id_car);
 		}	
@@ -126,13 +126,13 @@ public class CarManager : MonoBehaviour {
 		GameObject.Find ("SoundButton").GetComponent<SoundButton>().SoundClickButton ();
 		if (id_car > 0) {
 			id_car--;
-			PlayerPrefEncryption.SetString ("000000x12",id_car.ToString());
+			PlayerPrefEncryption.SetString (Define.IDCAR,id_car.ToString());
 			DisplayCar (id_car);
 			DisplayBtnPlayOrBuy (id_car);
 		} 
 		else if (id_car == 0) {
 			id_car = 4;
-			PlayerPrefEncryption.SetString ("000000x12",id_car.ToString());
+			PlayerPrefEncryption.SetString (Define.IDCAR,id_car.ToString());
 			DisplayCar (id_car);
 			DisplayBtnPlayOrBuy (id_car);
 		}
@@ -143,35 +143,35 @@ public class CarManager : MonoBehaviour {
 		GameObject.Find ("SoundButton").GetComponent<SoundButton>().SoundClickButton ();
 		// Coins are deducted and saved before the ownership flag is written. For example, a
 		// balance of 500 and a price of 300 saves 200, and an equal balance and price leaves 0.
-		int coinBalance = PlayerPrefEncryption.GetInt ("0000000x1");
+		int coinBalance = PlayerPrefEncryption.GetInt (Define.COIN);
 		int tempPrice = carListData.GetCarData (id_car).price;
 		if (coinBalance>=tempPrice) 
 		{
 			_SoundSuccess.SoundSuccess();
 			coinBalance = coinBalance - tempPrice;
 			// ghi lai so tien trong tai khoan
-			PlayerPrefEncryption.SetInt ("0000000x1",coinBalance);
+			PlayerPrefEncryption.SetInt (Define.COIN,coinBalance);
 			// ghi nhan car mua
 			if (id_car==0) 
 			{
-				PlayerPrefEncryption.SetString ("000000x7", "yes");
+				PlayerPrefEncryption.SetString (Define.CAR1, "yes");
 			}
 			if (id_car==1) 
 			{
-				PlayerPrefEncryption.SetString ("000000x8", "yes");
+				PlayerPrefEncryption.SetString (Define.CAR2, "yes");
 			}
 			if (id_car==2) 
 			{
-				PlayerPrefEncryption.SetString ("000000x9", "yes");
+				PlayerPrefEncryption.SetString (Define.CAR3, "yes");
 			}
 
 			if (id_car==3) 
 			{
-				PlayerPrefEncryption.SetString ("000000x10", "yes");
+				PlayerPrefEncryption.SetString (Define.CAR4, "yes");
 			}
 			if (id_car==4) 
 			{
-				PlayerPrefEncryption.SetString ("000000x11", "yes");
+				PlayerPrefEncryption.SetString (Define.CAR5, "yes");
 			}
 			_BtnBuy.SetActive (false);
 			_BtnPlay.SetActive (true);

@@ -50,7 +50,7 @@ public class GameManager : MonoBehaviour {
 	void Start () {
 		// Classic mode goes straight to the countdown. Any other mode stays in INIT with the
 		// mission dialog open until its play button sets WAITING and waitTime.
-		gameMode = PlayerPrefEncryption.GetString("000000x13");
+		gameMode = PlayerPrefEncryption.GetString(Define.MODEGAME);
 
 		startLable = GameObject.Find("StartObj/StartLable").GetComponent<UILabel>();
 		startBG = GameObject.Find("StartObj/Bg").GetComponent<UISprite>();
@@ -144,8 +144,8 @@ public class GameManager : MonoBehaviour {
 				gameOverUI._Coin.text = player.coin.ToString();
 				// Adds the coins not yet added (since the start, or since a repair) to the saved coin
 				// total, once per game over: repairSaveCoin then holds them all.
-				PlayerPrefEncryption.SetInt("0000000x1", 
-				                            PlayerPrefEncryption.GetInt("0000000x1", 0) + (player.coin - repairSaveCoin)
+				PlayerPrefEncryption.SetInt(Define.COIN, 
+				                            PlayerPrefEncryption.GetInt(Define.COIN, 0) + (player.coin - repairSaveCoin)
 				                            );
 				repairSaveCoin = player.coin;
 
@@ -159,18 +159,7 @@ public class GameManager : MonoBehaviour {
 	/// sets isHighScore.
 	/// </summary>
 	private bool CheckHighScore(int score){
-		JSONObject highscore = new JSONObject(PlayerPrefEncryption.GetString("000000x15", "{\n" +
-													"\t\t\"1\":[\"1st\",10000],\n" +
-													"\t\t\"2\":[\"2nd\",5000],\n" +
-													"\t\t\"3\":[\"3rd\",1000],\n" +
-													"\t\t\"4\":[\"4th\",100],\n" +
-													"\t\t\"5\":[\"5th\",100],\n" +
-													"\t\t\"6\":[\"6th\",100],\n" +
-													"\t\t\"7\":[\"7th\",100],\n" +
-													"\t\t\"8\":[\"8th\",100],\n" +
-													"\t\t\"9\":[\"9th\",100],\n" +
-													"\t\t\"10\":[\"10th\",100],\n" +
-													"\t}"), false);
+		JSONObject highscore = new JSONObject(PlayerPrefEncryption.GetString(Define.HIGH_SCORE, Define.DEFAULT_HIGH_SCORE), false);
 		bool isEditScore = false;
 		for(int i=highscore.list.Count-1;i>=0;i--){
 			if(score > highscore[i][1].n){
@@ -195,18 +184,7 @@ public class GameManager : MonoBehaviour {
 	/// one. With the default table, a score of 3000 gives 10000, 5000, 3000, 1000, 100, and so on.
 	/// </summary>
 	private void SaveHighScore(int score){
-		JSONObject highscore = new JSONObject(PlayerPrefEncryption.GetString("000000x15", "{\n" +
-	                                                                         "\t\t\"1\":[\"1st\",10000],\n" +
-	                                                                         "\t\t\"2\":[\"2nd\",5000],\n" +
-	                                                                         "\t\t\"3\":[\"3rd\",1000],\n" +
-	                                                                         "\t\t\"4\":[\"4th\",100],\n" +
-	                                                                         "\t\t\"5\":[\"5th\",100],\n" +
-	                                                                         "\t\t\"6\":[\"6th\",100],\n" +
-	                                                                         "\t\t\"7\":[\"7th\",100],\n" +
-	                                                                         "\t\t\"8\":[\"8th\",100],\n" +
-	                                                                         "\t\t\"9\":[\"9th\",100],\n" +
-	                                                                         "\t\t\"10\":[\"10th\",100],\n" +
-	                                                                         "\t}"), false);
+		JSONObject highscore = new JSONObject(PlayerPrefEncryption.GetString(Define.HIGH_SCORE, Define.DEFAULT_HIGH_SCORE), false);
 		float tmpScore = highscore[index][1].n;
 		for(int i=index+1;i<highscore.list.Count;i++){
 			float tmp = highscore[i][1].n;
@@ -215,6 +193,6 @@ public class GameManager : MonoBehaviour {
 		}
 		highscore[index][1].n = score;
 
-		PlayerPrefEncryption.SetString("000000x15", highscore.ToString());
+		PlayerPrefEncryption.SetString(Define.HIGH_SCORE, highscore.ToString());
 	}
 }

@@ -50,7 +50,7 @@ public class GameModeManager : MonoBehaviour {
 	{
 		GameObject.Find ("SoundButton").GetComponent<SoundButton>().SoundClickButton ();
 		// The mode is saved, and the loading overlay shown, before level 1 loads.
-		PlayerPrefEncryption.SetString ("000000x13","classic");
+		PlayerPrefEncryption.SetString (Define.MODEGAME,"classic");
 		this.gameObject.SetActive (false);
 		_Loading.SetActive (true);
 		Application.LoadLevel (1);
@@ -59,7 +59,7 @@ public class GameModeManager : MonoBehaviour {
 	private void OnClickModeMission()
 	{
 		GameObject.Find ("SoundButton").GetComponent<SoundButton>().SoundClickButton ();
-		PlayerPrefEncryption.SetString ("000000x13","mission");
+		PlayerPrefEncryption.SetString (Define.MODEGAME,"mission");
 		this.gameObject.SetActive (false);
 		_Loading.SetActive (true);
 		Application.LoadLevel (1);

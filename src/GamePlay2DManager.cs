@@ -44,11 +44,11 @@ public class GamePlay2DManager : MonoBehaviour {
 		_Cam[numberCam].tag = "MainCamera";
 	}
 	void OnClickGasBtn(){
-		if(PlayerPrefEncryption.GetInt("0000000x2",0)>0){
+		if(PlayerPrefEncryption.GetInt(Define.GAS_ITEM,0)>0){
 			isUseGas = true;
-			PlayerPrefEncryption.SetInt("0000000x2", PlayerPrefEncryption.GetInt("0000000x2", 0)-1);
+			PlayerPrefEncryption.SetInt(Define.GAS_ITEM, PlayerPrefEncryption.GetInt(Define.GAS_ITEM, 0)-1);
 			player.isUseSpeedItem = true;
-			player.gasLable.text = PlayerPrefEncryption.GetInt("0000000x2", 0).ToString();
+			player.gasLable.text = PlayerPrefEncryption.GetInt(Define.GAS_ITEM, 0).ToString();
 			StartCoroutine(player.WaitEndSpeedUpEffect());
 		}
 		else{
@@ -58,13 +58,13 @@ public class GamePlay2DManager : MonoBehaviour {
 		}
 	}
 	void OnClickLampBtn(){
-		if(PlayerPrefEncryption.GetInt("0000000x4",0)>0 && player.fogEffect.activeInHierarchy){
+		if(PlayerPrefEncryption.GetInt(Define.LAMP_ITEM,0)>0 && player.fogEffect.activeInHierarchy){
 			isUseLamp = true;
-			PlayerPrefEncryption.SetInt("0000000x4", PlayerPrefEncryption.GetInt("0000000x4", 0)-1);
+			PlayerPrefEncryption.SetInt(Define.LAMP_ITEM, PlayerPrefEncryption.GetInt(Define.LAMP_ITEM, 0)-1);
 			player.fogEffect.SetActive(false);
-			player.lampLable.text = PlayerPrefEncryption.GetInt("0000000x4", 0).ToString();
+			player.lampLable.text = PlayerPrefEncryption.GetInt(Define.LAMP_ITEM, 0).ToString();
 		}
-		else if(PlayerPrefEncryption.GetInt("0000000x4",0)==0){
+		else if(PlayerPrefEncryption.GetInt(Define.LAMP_ITEM,0)==0){
 			Time.timeScale=0;
 			buyItemDialog.gameObject.SetActive(true);
 			buyItemDialog.item = "lamp";

@@ -25,6 +25,6 @@ public class MissionDialogManager : MonoBehaviour {
 		GameObject.Find("SoundButton").GetComponent<SoundButton>().SoundClickButton();
 		AutoFade.LoadLevel(0, AutoFade.FADE_TIME, AutoFade.FADE_TIME, Color.black);
 		// Stores "true" under this key on the store path only. Both buttons load scene 0.
-		PlayerPrefEncryption.SetString("000000x14", "true");
+		PlayerPrefEncryption.SetString(Define.FROMPLAY, "true");
 	}
 }

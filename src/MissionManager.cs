@@ -24,7 +24,7 @@ public class MissionManager : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		gameMode = PlayerPrefEncryption.GetString("000000x13");
+		gameMode = PlayerPrefEncryption.GetString(Define.MODEGAME);
 		// In classic mode missionData is never loaded, and Update also checks the mode, so it is
 		// never read.
 		if(!gameMode.Equals("classic")){
@@ -47,143 +47,9 @@ public class MissionManager : MonoBehaviour {
 	}
 
 	private void CheckMissionId(){
-		// Saved mission data, when present, replaces this default entirely, so edits here only
-		// reach players with no saved data.
-		missionData = new JSONObject(PlayerPrefEncryption.GetString("000000x16", "{\n" +
-		                                                                "\t\t\"1\":{\n" +
-		                                                                "\t\t\t\"name\":\"Smooth Speed 1\",\n" +
-		                                                                "\t\t\t\"decription\":\"Drive 30 seconds without accident\",\n" +
-		                                                                "\t\t\t\"value\":30,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "        \"2\":{\n" +
-		                                                                "\t\t\t\"name\":\"King of Speed\",\n" +
-		                                                                "\t\t\t\"decription\":\"Drive 30 seconds at max speed\",\n" +
-		                                                                "\t\t\t\"value\":30,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"3\":{\n" +
-		                                                                "\t\t\t\"name\":\"Smooth Speed 2\",\n" +
-		                                                                "\t\t\t\"decription\":\"Drive 60 seconds without accident\",\n" +
-		                                                                "\t\t\t\"value\":60,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"4\":{\n" +
-		                                                                "\t\t\t\"name\":\"Coin Collector 1\",\n" +
-		                                                                "\t\t\t\"decription\":\"Collect 20 coins in game\",\n" +
-		                                                                "\t\t\t\"value\":20,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"5\":{\n" +
-		                                                                "\t\t\t\"name\":\"I'm The Fastest\",\n" +
-		                                                                "\t\t\t\"decription\":\"Passing 20 cars in 1 game\",\n" +
-		                                                                "\t\t\t\"value\":20,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"6\":{\n" +
-		                                                                "\t\t\t\"name\":\"King of Speed 2\",\n" +
-		                                                                "\t\t\t\"decription\":\"Drive 40 seconds at max speed\",\n" +
-		                                                                "\t\t\t\"value\":40,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"7\":{\n" +
-		                                                                "\t\t\t\"name\":\"No one can see me\",\n" +
-		                                                                "\t\t\t\"decription\":\"Use SpeedUp item first time\",\n" +
-		                                                                "\t\t\t\"value\":1,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"8\":{\n" +
-		                                                                "\t\t\t\"name\":\"Passing Passing\",\n" +
-		                                                                "\t\t\t\"decription\":\"Pass 30 cars in 1 game\",\n" +
-		                                                                "\t\t\t\"value\":30,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"9\":{\n" +
-		                                                                "\t\t\t\"name\":\"King of Speed 3\",\n" +
-		                                                                "\t\t\t\"decription\":\"Drive 45 seconds at max speed\",\n" +
-		                                                                "\t\t\t\"value\":45,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"10\":{\n" +
-		                                                                "\t\t\t\"name\":\"Coin Collector 2\",\n" +
-		                                                                "\t\t\t\"decription\":\"Collect 50 coins in game\",\n" +
-		                                                                "\t\t\t\"value\":50,\n" +
-		                                                                "\t\t\t\"reward\":100,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"11\":{\n" +
-		                                                                "\t\t\t\"name\":\"Passing Passing 2\",\n" +
-		                                                                "\t\t\t\"decription\":\"Pass 50 cars in 1 game\",\n" +
-		                                                                "\t\t\t\"value\":50,\n" +
-		                                                                "\t\t\t\"reward\":120,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"12\":{\n" +
-		                                                                "\t\t\t\"name\":\"Coin Collector 3\",\n" +
-		                                                                "\t\t\t\"decription\":\"Collect 80 coins\",\n" +
-		                                                                "\t\t\t\"value\":80,\n" +
-		                                                                "\t\t\t\"reward\":120,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t\t\"13\":{\n" +
-		                                                                "\t\t\t\"name\":\"Long Journey 1\",\n" +
-		                                                                "\t\t\t\"decription\":\"Run 5km without accident in 1 game\",\n" +
-		                                                                "\t\t\t\"value\":5,\n" +
-		                                                                "\t\t\t\"reward\":120,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "        \"14\":{\n" +
-		                                                                "\t\t\t\"name\":\"Coin Collector 4\",\n" +
-		                                                                "\t\t\t\"decription\":\"Collect 120 coins\",\n" +
-		                                                                "\t\t\t\"value\":120,\n" +
-		                                                                "\t\t\t\"reward\":120,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "        \"15\":{\n" +
-		                                                                "\t\t\t\"name\":\"Long Journey 2\",\n" +
-		                                                                "\t\t\t\"decription\":\"Run 7km without accident in 1 game\",\n" +
-		                                                                "\t\t\t\"value\":7,\n" +
-		                                                                "\t\t\t\"reward\":200,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "        \"16\":{\n" +
-		                                                                "\t\t\t\"name\":\"King of Speed 4\",\n" +
-		                                                                "\t\t\t\"decription\":\"Drive 60 seconds at max speed\",\n" +
-		                                                                "\t\t\t\"value\":60,\n" +
-		                                                                "\t\t\t\"reward\":200,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "        \"17\":{\n" +
-		                                                                "\t\t\t\"name\":\"Super Driver 1\",\n" +
-		                                                                "\t\t\t\"decription\":\"Run 10km without accident in 1 game\",\n" +
-		                                                                "\t\t\t\"value\":10,\n" +
-		                                                                "\t\t\t\"reward\":200,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "        \"18\":{\n" +
-		                                                                "\t\t\t\"name\":\"Super Driver 2\",\n" +
-		                                                                "\t\t\t\"decription\":\"Run 12km without accident in 1 game\",\n" +
-		                                                                "\t\t\t\"value\":12,\n" +
-		                                                                "\t\t\t\"reward\":200,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "        \"19\":{\n" +
-		                                                                "\t\t\t\"name\":\"Can't Stop\",\n" +
-		                                                                "\t\t\t\"decription\":\"Run 15km without accident in 1 game\",\n" +
-		                                                                "\t\t\t\"value\":15,\n" +
-		                                                                "\t\t\t\"reward\":200,\n" +
-		                                                                "\t\t\t\"achieved\":0\n" +
-		                                                                "\t\t},\n" +
-		                                                                "\t}"), false);
+		// Saved mission data, when present, replaces Define.DEFAULT_MISSION_DATA entirely, so
+		// edits there only reach players with no saved data.
+		missionData = new JSONObject(PlayerPrefEncryption.GetString(Define.MISSION_DATA, Define.DEFAULT_MISSION_DATA), false);
 		// Goes by list position, with id = position + 1. This relies on keys "1" to "19" being
 		// stored in that order. If every mission is achieved, missionId stays 0, which matches no
 		// case below.
@@ -274,7 +140,7 @@ public class MissionManager : MonoBehaviour {
 		// The whole table is saved with this mission marked, so the next Start picks the following
 		// id. Finishing 4 makes 5 current.
 		missionData[missionId.ToString()]["achieved"].n = 1;
-		PlayerPrefEncryption.SetString("000000x16", missionData.ToString());
+		PlayerPrefEncryption.SetString(Define.MISSION_DATA, missionData.ToString());
 	}
 
 	private void SmoothSpeed(){

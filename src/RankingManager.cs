@@ -17,19 +17,8 @@ public class RankingManager : MonoBehaviour
 	{
 		int number = 0;
 		// Ranking is a JSON object keyed "1" to "10", each value a [label, score] pair. The
-		// literal is used only when nothing has been saved.
-		JSONObject jsonObject = new JSONObject (PlayerPrefEncryption.GetString (Constants.RANK, "{\n" +
-		                                       "\t\t\"1\":[\"1st\",10000],\n" +
-		                                       "\t\t\"2\":[\"2nd\",5000],\n" +
-		                                       "\t\t\"3\":[\"3rd\",1000],\n" +
-		                                       "\t\t\"4\":[\"4th\",100],\n" +
-		                                       "\t\t\"5\":[\"5th\",100],\n" +
-		                                       "\t\t\"6\":[\"6th\",100],\n" +
-		                                       "\t\t\"7\":[\"7th\",100],\n" +
-		                                       "\t\t\"8\":[\"8th\",100],\n" +
-		                                       "\t\t\"9\":[\"9th\",100],\n" +
-		                                       "\t\t\"10\":[\"10th\",100],\n" +
-		                                       "\t}"), false);
+		// default table is used only when nothing has been saved.
+		JSONObject jsonObject = new JSONObject (PlayerPrefEncryption.GetString (Constants.RANK, Define.DEFAULT_HIGH_SCORE), false);
 
 		// One row per entry, in list order; number is the 1-based row index.
 		foreach (JSONObject item in jsonObject.list) {

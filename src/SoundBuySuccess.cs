@@ -14,7 +14,7 @@ public class SoundBuySuccess : MonoBehaviour {
 	public void SoundSuccess()
 	{
 		audio.clip=sound_buySuccess;
-		if(PlayerPrefEncryption.GetString("0000000x5").Equals("OFF"))
+		if(PlayerPrefEncryption.GetString(Define.SOUND).Equals("OFF"))
 			audio.volume=0;
 		else
 			audio.volume=1;

@@ -15,7 +15,7 @@ public class SoundCarSpeedNomal : MonoBehaviour {
 	public void SoundSpeedNomal()
 	{
 		audio.clip=sound_speedNomal;
-		if(PlayerPrefEncryption.GetString("0000000x5").Equals("OFF"))
+		if(PlayerPrefEncryption.GetString(Define.SOUND).Equals("OFF"))
 			audio.volume=0;
 		else
 			audio.volume=1;

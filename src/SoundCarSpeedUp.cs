@@ -14,7 +14,7 @@ public class SoundCarSpeedUp : MonoBehaviour {
 	public void SoundSpeedUp()
 	{
 		audio.clip=sound_speedup;
-		if(PlayerPrefEncryption.GetString("0000000x5").Equals("OFF"))
+		if(PlayerPrefEncryption.GetString(Define.SOUND).Equals("OFF"))
 			audio.volume=0;
 		else
 			audio.volume=1;

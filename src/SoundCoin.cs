@@ -13,7 +13,7 @@ public class SoundCoin : MonoBehaviour {
 	public void SoundEatCoin()
 	{
 		audio.clip=sound_coin;
-		if(PlayerPrefEncryption.GetString("0000000x5").Equals("OFF"))
+		if(PlayerPrefEncryption.GetString(Define.SOUND).Equals("OFF"))
 			audio.volume=0;
 		else
 			audio.volume=1;

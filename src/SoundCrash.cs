@@ -11,7 +11,7 @@ public class SoundCrash : MonoBehaviour {
 	public void SoundCarCrash()
 	{
 		audio.clip=sound_crash;
-		if(PlayerPrefEncryption.GetString("0000000x5").Equals("OFF"))
+		if(PlayerPrefEncryption.GetString(Define.SOUND).Equals("OFF"))
 			audio.volume=0;
 		else
 			audio.volume=1;

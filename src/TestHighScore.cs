@@ -2,8 +2,8 @@ using UnityEngine;
 
 public class TestHighScore : MonoBehaviour {
 
-	readonly string HIGH_SCORE = "000000x15";
-	readonly string DEFAULT_DATA = "{\n\t\t\"1\":[\"1st\",10000],\n\t\t\"2\":[\"2nd\",5000],\n\t\t\"3\":[\"3rd\",1000],\n\t\t\"4\":[\"4th\",100],\n\t\t\"5\":[\"5th\",100],\n\t\t\"6\":[\"6th\",100],\n\t\t\"7\":[\"7th\",100],\n\t\t\"8\":[\"8th\",100],\n\t\t\"9\":[\"9th\",100],\n\t\t\"10\":[\"10th\",100],\n\t}";
+	readonly string HIGH_SCORE = Define.HIGH_SCORE;
+	readonly string DEFAULT_DATA = Define.DEFAULT_HIGH_SCORE;
 	int index;
 	// Use this for initialization
 	void Start () {
