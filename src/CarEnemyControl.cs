@@ -66,7 +66,7 @@ public class CarEnemyControl:MonoBehaviour
 	}
 	private void Move()
 	{
-		transform.Translate(Vector3.forward*((float) speed/3)*Time.deltaTime);
+		transform.Translate(Vector3.forward*(speed/3)*Time.deltaTime);
 	}
 	private void SetTurn()
 	{

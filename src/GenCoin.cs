@@ -12,7 +12,7 @@ public class GenCoin : MonoBehaviour {
 	public bool isGenCoinList = false;
 	public float spawnRate = 1.5f;
 
-	private float nextEnemyTime = 0;
+	private float nextCoinTime = 0;
 
 	private GameManager gameManager;
 
@@ -35,13 +35,13 @@ public class GenCoin : MonoBehaviour {
 			transform.position = new Vector3(transform.position.x, transform.position.y, target.transform.position.z + 60);
 
 			if(!isGenCoinList){
-				if(nextEnemyTime < Time.time){
+				if(nextCoinTime < Time.time){
 					// A roll of 0 to 99 above 50 spawns a coin on 49 of 100 checks. The integer x
 					// range is -3 to 2.
 					if(Random.Range(0,100) > 50){
-						SpawnEnemy();
+						SpawnCoin();
 					}
-					nextEnemyTime = Time.time + spawnRate;
+					nextCoinTime = Time.time + spawnRate;
 				}
 			}else{
 				// This class only increments countCoinList, so this branch runs only while it is
@@ -58,7 +58,7 @@ public class GenCoin : MonoBehaviour {
 		}
 	}
 
-	private void SpawnEnemy(){
+	private void SpawnCoin(){
 		Instantiate(coin, new Vector3(Random.Range(-3,3), transform.position.y, transform.position.z), Quaternion.identity);
 	}
 
@@ -70,6 +70,6 @@ public class GenCoin : MonoBehaviour {
 		yield return new WaitForSeconds(0.6f);
 		Instantiate(coinList[Random.Range(0,coinList.Length)], transform.position ,Quaternion.identity);
 		isGenCoinList = false;
-		nextEnemyTime = Time.time + (spawnRate * 3);
+		nextCoinTime = Time.time + (spawnRate * 3);
 	}
 }
