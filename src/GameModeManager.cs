@@ -34,7 +34,7 @@ public class GameModeManager : MonoBehaviour {
 			this.gameObject.SetActive(false);
 		}
 		// The flag is reset to 0 only here, so the next back press defaults to the car store.
-		if (_StoreScene.GetComponent<StoreManager> ().clickBtnPlayFrom == 1) 
+		if (_StoreScene.GetComponent<StoreManager> ().clickBtnPlayFrom == Constants.CASE_STORE_SCENE) 
 		{
 			Camera3D.SetActive (false);
 				_StoreScene.SetActive(true);
